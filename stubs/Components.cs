@@ -22,7 +22,7 @@ namespace UnityEngine
     {
     }
 
-    public enum PlayMode { StopSameLayer, StopAll }
+    public enum PlayMode { StopAll }
 
     public class Animation : Behaviour
     {
