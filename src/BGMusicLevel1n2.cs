@@ -2,12 +2,21 @@ using UnityEngine;
 
 public class BGMusicLevel1n2 : MonoBehaviour {
 
+    private static BGMusicLevel1n2 playing;
+
 	// Use this for initialization
     void Awake()
     {
         // Kept across scene loads so the same player carries on between scenes.
         DontDestroyOnLoad(gameObject);
         AudioListener.pause = false;
+        // A reloaded menu brings its own copy: the one still playing carries on instead.
+        if (playing && playing.gameObject.activeInHierarchy)
+        {
+            Destroy(gameObject);
+            return;
+        }
+        playing = this;
 
         if (PlayerPrefs.GetString("MusicOn") == "True")
         {

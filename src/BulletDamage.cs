@@ -29,7 +29,7 @@ public class BulletDamage : MonoBehaviour
 		}
     
     void LateUpdate() {
-			if(Physics.Raycast(transform.position, Vector3.forward, out hit, 30)){
+			if(Physics.Raycast(transform.position, transform.forward, out hit, 30)){
 					Debug.DrawLine(transform.position, hit.point);
 					if(hit.collider.gameObject.name == "FPS Player"){
 							// Player damage is signalled by enabling HealthHandler, not by a

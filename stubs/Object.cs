@@ -171,6 +171,7 @@ namespace UnityEngine
         public Vector3 localScale = new Vector3(1, 1, 1);
 
         public Vector3 eulerAngles { get { return rotation.ToEuler(); } set { rotation = Quaternion.FromEuler(value); } }
+        public Vector3 forward { get { return new Vector3(2 * (rotation.x * rotation.z + rotation.w * rotation.y), 2 * (rotation.y * rotation.z - rotation.w * rotation.x), 1 - 2 * (rotation.x * rotation.x + rotation.y * rotation.y)); } }
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 
         public Transform parent

@@ -38,6 +38,11 @@ public class CombatTests : Scene
         Assert.Equal(1, bullet.transform.rotation.w, 4);
         Assert.Equal(90, health.health);
         Assert.False(bullet);
+
+        player.transform.position = new Vector3(10, 0, 0);
+        Make("Bullet").AddComponent<BulletDamage>();
+        Engine.Step(0.1f);
+        Assert.Equal(80, health.health);
     }
 
     [Fact]

@@ -47,9 +47,21 @@ public class SoundTests : Scene
         Engine.Step(0.1f);
         Assert.True(music && music.activeInHierarchy);
 
+        Application.LoadLevel("MainMenu 1");
+        Source(false, out GameObject reloaded).gameObject.AddComponent<BGMusicLevel1n2>();
+        reloaded.SetActive(true);
+        Engine.Step(0.1f);
+        Assert.True(!reloaded && music.activeInHierarchy);
+
         Application.LoadLevel("Level1");
         Engine.Step(0.1f);
         Assert.False(music.activeInHierarchy);
+
+        Application.LoadLevel("MainMenu 1");
+        Source(false, out reloaded).gameObject.AddComponent<BGMusicLevel1n2>();
+        reloaded.SetActive(true);
+        Engine.Step(0.1f);
+        Assert.True(reloaded.activeInHierarchy);
     }
 
     GameControlsScript controls;
