@@ -10,7 +10,7 @@ public class AwakeTheEnvironment : MonoBehaviour {
         // An unassigned env is skipped; doing this in Awake activates it before Start runs.
         if (env)
         {
-            env.gameObject.SetActive(true);
+            env.SetActive(true);
         }
     }
 

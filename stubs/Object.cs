@@ -50,7 +50,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return ownTransform; } }
-        public GameObject gameObject { get { return this; } }
         public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
         // Activating wakes this object and its active children; an object already active is left as it is.
