@@ -23,12 +23,12 @@ public class DateTimeCalculator : MonoBehaviour
             return;
         }
         //get the current date time
-        currentDate = System.DateTime.Now;
-        // Read Small int64
-        long temp = Convert.ToInt64(PlayerPrefs.GetString("sysStringNew"));
+        currentDate = DateTime.Now;
+        // Read the saved time as an int64
+        long savedTime = Convert.ToInt64(PlayerPrefs.GetString("sysStringNew"));
 
-        // Appointment out DateTime
-        DateTime oldDate = DateTime.FromBinary(temp);
+        // Convert it back to a DateTime
+        DateTime oldDate = DateTime.FromBinary(savedTime);
         print("oldDate: " + oldDate);
 
         // Calculate a time difference according to the current date and the date of saving
